@@ -69,9 +69,30 @@ public class FactoryDrag : MonoBehaviour
             ActionDownEvent();
         }
     }
-    void OnEnableFalse()
+    /// <summary>
+    /// The snap. Here, in the factory scene, it shows the next part, and the last part placed ends the
+    /// scene; the other scenes' drags override it with their own next step.
+    /// </summary>
+    protected virtual void OnEnableFalse()
     {
         gameObject.SetActive(false);
+        FactoryObj factory = GameObject.Find("Controller").GetComponent<FactoryObj>();
+        if (factory.c == factory.Drag.Length - 1)
+        {
+            FactoryObj.next = true;
+        }
+        else
+        {
+            factory.Adding();
+        }
+    }
+    /// <summary>
+    /// Makes a button tappable and pulses it.
+    /// </summary>
+    protected void EnableButton(GameObject button)
+    {
+        button.GetComponent<tk2dButton>().enabled = true;
+        button.AddComponent<selectEffect>();
     }
     void OnMouseDrag()
     {

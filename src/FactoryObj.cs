@@ -23,6 +23,7 @@ public class FactoryObj : MonoBehaviour
         Camera.main.aspect = 1.5F;
         tim = UnityEngine.Random.Range(0.1f, 0.5f);
         StartCoroutine(Lightening());
+        Adding();
     }
     IEnumerator Electri()
     {

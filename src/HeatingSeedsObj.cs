@@ -243,14 +243,16 @@ public class HeatingSeedsObj : MonoBehaviour {
 
 		iTween.MoveTo(GameObject.Find ("Filler"), iTween.Hash("y", -0.33f, "speed", 1f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.linear));
 
-		// Moves on to the next tray; after the fourth tray fills, TrayCount is 5 and Adding is not
-		// called again, which ends the tray steps.
+		// Moves on to the next tray; after the fourth tray fills, TrayCount is 5 and next is raised
+		// instead of Adding, which ends the scene.
 		TrayCount++;
 
 		yield return new WaitForSeconds(0.5f);
 
 		if (TrayCount < 5) {
 			Adding ();
+		} else {
+			next = true;
 		}
 
 	}
