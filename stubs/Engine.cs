@@ -128,7 +128,16 @@ namespace UnityEngine
 
 		static void Step(Coroutine c)
 		{
-			if (!c.routine.MoveNext()) { c.done = true; return; }
+			try
+			{
+				if (!c.routine.MoveNext()) { c.done = true; return; }
+			}
+			catch (Exception e)
+			{
+				c.done = true;
+				Log("error in " + c.owner.GetType().Name + " coroutine: " + e.Message);
+				return;
+			}
 			WaitForSeconds wait = c.routine.Current as WaitForSeconds;
 			c.frame = frame;
 			c.resumeAt = wait == null ? 0 : Time.time + wait.seconds;
@@ -152,8 +161,16 @@ namespace UnityEngine
 				methods[key] = method;
 			}
 			if (method == null) return false;
-			object result = method.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { arg });
-			if (result is IEnumerator) ((MonoBehaviour)target).StartCoroutine((IEnumerator)result);
+			try
+			{
+				object result = method.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { arg });
+				if (result is IEnumerator) ((MonoBehaviour)target).StartCoroutine((IEnumerator)result);
+			}
+			catch (TargetInvocationException e)
+			{
+				// As in Unity, a script's exception is reported and the frame goes on.
+				Log("error in " + target.GetType().Name + "." + name + ": " + e.InnerException.Message);
+			}
 			return true;
 		}
 

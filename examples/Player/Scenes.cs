@@ -286,7 +286,7 @@ public static class Scenes
 		wall.AddComponent<DragRotation>();
 		foreach (string name in new[] { "WallSound", "PourSound", "FireSound", "RubSound", "FillerSound" }) Sound(name);
 		foreach (string name in new[] { "Powderpar", "Milkpar", "ChocLiq" }) Particles(name);
-		foreach (string name in new[] { "SpalshPar", "H_indicators", "FirePar", "ChocoPar" }) Hidden(Sprite("Child", Obj(name)));
+		foreach (string name in new[] { "SpalshPar", "H_indicators", "FirePar", "ChocoPar" }) Hidden(Sprite(name + "Child", Obj(name)));
 		GameObject splash = Zero(Sprite("ChocSplash", null, 3, 3));
 		splash.AddComponent<BoxCollider>();
 		splash.AddComponent<ChocSplash>();
