@@ -39,7 +39,8 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public readonly Transform transform;
 		internal readonly List<Component> components = new List<Component>();
-		internal bool activeSelf = true, keep;
+		internal bool keep;
+		bool active = true;
 
 		public GameObject(string name)
 		{
@@ -50,7 +51,8 @@ namespace UnityEngine
 		}
 
 		public GameObject gameObject { get { return this; } }
-		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool activeSelf { get { return active; } }
+		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public static GameObject Find(string name)
 		{
@@ -59,9 +61,9 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
-			if (value == activeSelf) return;
+			if (value == active) return;
 			if (!value && activeInHierarchy) Engine.Disable(this);
-			activeSelf = value;
+			active = value;
 			Engine.Log((value ? "show " : "hide ") + name);
 		}
 

@@ -115,10 +115,11 @@ public static class Player
 
 	static void Point(Vector3 world) { Input.mousePosition = Camera.main.WorldToScreenPoint(world); }
 
-	// The pointer goes down on the object, then each frame moves to where(frame) while the object is
-	// shown, and is let go; a hidden object gets no more mouse events.
+	// A frame after the last command, the pointer goes down on the object, then each frame moves to
+	// where(frame) while the object is shown, and is let go; a hidden object gets no more mouse events.
 	static void Gesture(GameObject go, int frames, Func<int, Vector3> where)
 	{
+		Engine.Frame();
 		Point(go.transform.position);
 		Engine.Mouse(go, "OnMouseDown");
 		Engine.Frame();
@@ -165,8 +166,9 @@ public static class Player
 		GameObject go = GameObject.Find(name) ?? Engine.All.FirstOrDefault(o => o.name == name);
 		if (go == null) return "no object named " + name + "\n";
 		SpriteRenderer sprite = go.GetComponent<SpriteRenderer>();
-		return string.Format(CultureInfo.InvariantCulture, "  {0}: position {1}, rotation {2:0.#}, scale {3}, alpha {4}, {5}\n", name, go.transform.position,
+		tk2dClippedSprite clipped = go.GetComponent<tk2dClippedSprite>();
+		return string.Format(CultureInfo.InvariantCulture, "  {0}: position {1}, rotation {2:0.#}, scale {3}, alpha {4}, {5}{6}\n", name, go.transform.position,
 			go.transform.rotation.eulerAngles.z, go.transform.localScale, sprite == null ? "-" : sprite.color.a.ToString("0.##", CultureInfo.InvariantCulture),
-			go.activeInHierarchy ? "active" : "inactive");
+			go.activeInHierarchy ? "active" : "inactive", clipped == null ? "" : ", shown to " + clipped.ClipRect.width.ToString("0.##", CultureInfo.InvariantCulture));
 	}
 }
