@@ -73,9 +73,9 @@ public class SceneTests : GameTest
 		Assert.Equal(0.79f, Obj("ChocFill").GetComponent<SpriteRenderer>().size.y, 2);
 		for (int i = 2; i <= 4; i++) Play("tap Filler\nwait 7\ndrag Tray" + i + " PTray" + i);
 		Assert.Equal(Obj("PTray4").transform.position.x, Obj("Tray4").transform.position.x, 3);
-		Play("tap Filler\nwait 8");
+		Play("tap Filler\nwait 9");
 		Assert.Equal(1, Obj("Tray4").transform.GetChild(2).localScale.x, 3);
-		Assert.Contains("load 7 7Factory", Play("tap NextBtn\nwait 1"));
+		AssertNextLoads("7 7Factory");
 	}
 
 	[Fact]
