@@ -150,7 +150,7 @@ namespace UnityEngine
 
 		// Calls the method of that name on the component, private and inherited ones too; an argument
 		// is passed only to a method that takes one, and an IEnumerator method starts as a coroutine.
-		internal static bool Call(Component target, string name, object arg)
+		internal static void Call(Component target, string name, object arg)
 		{
 			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(target.GetType(), name);
 			MethodInfo method;
@@ -160,7 +160,7 @@ namespace UnityEngine
 					method = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(m => m.Name == name);
 				methods[key] = method;
 			}
-			if (method == null) return false;
+			if (method == null) return;
 			try
 			{
 				object result = method.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { arg });
@@ -171,7 +171,6 @@ namespace UnityEngine
 				// As in Unity, a script's exception is reported and the frame goes on.
 				Log("error in " + target.GetType().Name + "." + name + ": " + e.InnerException.Message);
 			}
-			return true;
 		}
 
 		internal static void Send(GameObject go, string name, object arg)

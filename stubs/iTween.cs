@@ -65,19 +65,21 @@ public class iTween : MonoBehaviour
 		return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : fallback;
 	}
 
+	bool Local { get { return args.ContainsKey("islocal") && (bool)args["islocal"]; } }
+
 	Vector3 Current
 	{
 		get
 		{
 			if (kind == "rotate") return transform.localRotation.eulerAngles;
 			if (kind == "scale") return transform.localScale;
-			return args.ContainsKey("islocal") && (bool)args["islocal"] ? transform.localPosition : transform.position;
+			return Local ? transform.localPosition : transform.position;
 		}
 		set
 		{
 			if (kind == "rotate") transform.localRotation = Quaternion.Euler(value);
 			else if (kind == "scale") transform.localScale = value;
-			else if (args.ContainsKey("islocal") && (bool)args["islocal"]) transform.localPosition = value;
+			else if (Local) transform.localPosition = value;
 			else transform.position = value;
 		}
 	}
