@@ -560,11 +560,11 @@ public class Factory2Obj : MonoBehaviour
 			"easetype",
 			iTween.EaseType.linear
 		}));
-		// The packed item stays frozen until simulated is set, and only then takes the push and
+		// The packed item stays frozen until simulated is set, so that is set before the push and
 		// the spin.
+		GameObject.Find("Packed" + GameManager.Instance.Select_Packet).transform.GetChild(this.packer).gameObject.GetComponent<Rigidbody2D>().simulated = true;
 		GameObject.Find("Packed" + GameManager.Instance.Select_Packet).transform.GetChild(this.packer).gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(190f, 0f));
 		GameObject.Find("Packed" + GameManager.Instance.Select_Packet).transform.GetChild(this.packer).gameObject.GetComponent<Rigidbody2D>().angularVelocity = 90f;
-		GameObject.Find("Packed" + GameManager.Instance.Select_Packet).transform.GetChild(this.packer).gameObject.GetComponent<Rigidbody2D>().simulated = true;
 		GameObject.Find("ThrowSound").GetComponent<AudioSource>().Play();
 		this.packer++;
 		yield return new WaitForSeconds(1f);
@@ -585,7 +585,7 @@ public class Factory2Obj : MonoBehaviour
 				"easetype",
 				iTween.EaseType.linear,
 				"oncomplete",
-				"MoveComp",
+				string.Empty,
 				"oncompletetarget",
 				base.gameObject
 			}));

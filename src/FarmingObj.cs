@@ -255,23 +255,23 @@ public class FarmingObj : MonoBehaviour {
 		iTween.ScaleTo(GameObject.Find("LTree1"),iTween.Hash("x",1f,"y",1f,"speed",4f,"easetype",iTween.EaseType.linear));
 		yield return new WaitForSeconds(0.6f);	
 		// Set to -3.5 first so the ping-pong swing to 3.5 is centred on upright.
-		LTree[0].transform.localRotation=Quaternion.Euler(-3.5f,0,0);
+		LTree[0].transform.localRotation=Quaternion.Euler(0,0,-3.5f);
 		iTween.RotateTo(LTree[0],iTween.Hash("z",3.5f,"speed",100f,"easetype",iTween.EaseType.linear,"loopType",iTween.LoopType.pingPong));
 		yield return new WaitForSeconds(2f);	
 		// The next stage is enabled before the old one is hidden, so no frame shows no tree.
 		LTree[1].SetActive(true);
 		LTree[0].SetActive(false);
-		LTree[1].transform.localRotation=Quaternion.Euler(-3.5f,0,0);
+		LTree[1].transform.localRotation=Quaternion.Euler(0,0,-3.5f);
 		iTween.RotateTo(LTree[1],iTween.Hash("z",3.5f,"speed",100f,"easetype",iTween.EaseType.linear,"loopType",iTween.LoopType.pingPong));
 		yield return new WaitForSeconds(2f);	
 		LTree[2].SetActive(true);
 		LTree[1].SetActive(false);
-		LTree[2].transform.localRotation=Quaternion.Euler(-3.5f,0,0);
+		LTree[2].transform.localRotation=Quaternion.Euler(0,0,-3.5f);
 		iTween.RotateTo(LTree[2],iTween.Hash("z",3.5f,"speed",100f,"easetype",iTween.EaseType.linear,"loopType",iTween.LoopType.pingPong));
 		yield return new WaitForSeconds(2f);	
 		LTree[3].SetActive(true);
 		LTree[2].SetActive(false);
-		LTree[3].transform.localRotation=Quaternion.Euler(-3.5f,0,0);
+		LTree[3].transform.localRotation=Quaternion.Euler(0,0,-3.5f);
 		iTween.RotateTo(LTree[3],iTween.Hash("z",3.5f,"speed",100f,"easetype",iTween.EaseType.linear,"loopType",iTween.LoopType.pingPong));
 		yield return new WaitForSeconds(2f);	
 		// The last stage gets no sway; LTree needs exactly five entries, indices 0 to 4.
@@ -306,22 +306,22 @@ public class FarmingObj : MonoBehaviour {
 		yield return new WaitForSeconds(1.5f);	
 		iTween.ScaleTo(L2Tree[0],iTween.Hash("x",1f,"y",1f,"speed",4f,"easetype",iTween.EaseType.linear));
 		yield return new WaitForSeconds(0.6f);	
-		L2Tree[0].transform.localRotation=Quaternion.Euler(-3.5f,0,0);
+		L2Tree[0].transform.localRotation=Quaternion.Euler(0,0,-3.5f);
 		iTween.RotateTo(L2Tree[0],iTween.Hash("z",3.5f,"speed",100f,"easetype",iTween.EaseType.linear,"loopType",iTween.LoopType.pingPong));
 		yield return new WaitForSeconds(2f);	
 		L2Tree[1].SetActive(true);
 		L2Tree[0].SetActive(false);
-		L2Tree[1].transform.localRotation=Quaternion.Euler(-3.5f,0,0);
+		L2Tree[1].transform.localRotation=Quaternion.Euler(0,0,-3.5f);
 		iTween.RotateTo(L2Tree[1],iTween.Hash("z",3.5f,"speed",100f,"easetype",iTween.EaseType.linear,"loopType",iTween.LoopType.pingPong));
 		yield return new WaitForSeconds(2f);	
 		L2Tree[2].SetActive(true);
 		L2Tree[1].SetActive(false);
-		L2Tree[2].transform.localRotation=Quaternion.Euler(-3.5f,0,0);
+		L2Tree[2].transform.localRotation=Quaternion.Euler(0,0,-3.5f);
 		iTween.RotateTo(L2Tree[2],iTween.Hash("z",3.5f,"speed",100f,"easetype",iTween.EaseType.linear,"loopType",iTween.LoopType.pingPong));
 		yield return new WaitForSeconds(2f);	
 		L2Tree[3].SetActive(true);
 		L2Tree[2].SetActive(false);
-		L2Tree[3].transform.localRotation=Quaternion.Euler(-3.5f,0,0);
+		L2Tree[3].transform.localRotation=Quaternion.Euler(0,0,-3.5f);
 		iTween.RotateTo(L2Tree[3],iTween.Hash("z",3.5f,"speed",100f,"easetype",iTween.EaseType.linear,"loopType",iTween.LoopType.pingPong));
 		yield return new WaitForSeconds(2f);	
 		L2Tree[4].SetActive(true);

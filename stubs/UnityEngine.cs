@@ -351,7 +351,7 @@ namespace UnityEngine
 		public Vector2 force;
 		public float angularVelocity;
 		public bool simulated;
-		public void AddForce(Vector2 value) { force = new Vector2(force.x + value.x, force.y + value.y); }
+		public void AddForce(Vector2 value) { if (simulated) force = new Vector2(force.x + value.x, force.y + value.y); }
 	}
 
 	public class Collider : Component

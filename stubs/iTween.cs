@@ -92,6 +92,7 @@ public class iTween : MonoBehaviour
 			running = true;
 			from = Current;
 			to = args.ContainsKey("position") ? (Vector3)args["position"] : new Vector3(Number("x", from.x), Number("y", from.y), Number("z", from.z));
+			if (kind == "rotate") to = from + new Vector3(Turn(from.x, to.x), Turn(from.y, to.y), Turn(from.z, to.z));
 			duration = args.ContainsKey("time") ? Number("time", 1) : args.ContainsKey("speed") ? Vector3.Distance(from, to) / Number("speed", 1) : 1;
 		}
 		elapsed += Time.deltaTime;
@@ -110,6 +111,9 @@ public class iTween : MonoBehaviour
 		if (!string.IsNullOrEmpty(oncomplete))
 			((args["oncompletetarget"] as GameObject) ?? gameObject).SendMessage(oncomplete, args["oncompleteparams"]);
 	}
+
+	// As iTween, a rotation turns the short way round.
+	static float Turn(float from, float to) { return Mathf.Repeat(to - from + 180, 360) - 180; }
 
 	float Ease(float t)
 	{

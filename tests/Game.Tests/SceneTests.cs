@@ -86,7 +86,10 @@ public class SceneTests : GameTest
 		Assert.Equal(75, Factory2Obj.SuckerCount);
 		Assert.Null(Obj("ColorMachine").GetComponent<Factory2Drag>());
 		Play("tap MButton4\nwait 3\ntap MButton3\nwait 3\ntap MButton2\nwait 3\ntap MButton1\nwait 3");
-		for (int i = 1; i <= 3; i++) Play("drag Candy" + i + " PCandy" + i + "\nwait 9");
+		Play("drag Candy1 PCandy1\nwait 9");
+		Assert.Equal(190, Obj("Packet21").GetComponent<Rigidbody2D>().force.x);
+		for (int i = 2; i <= 3; i++) Play("drag Candy" + i + " PCandy" + i + "\nwait 9");
+		Assert.False(Enabled("MButton4"));
 		Play("drag Packet21 PPacket21\ndrag Packet22 PPacket22");
 		Assert.False(Enabled("Box"));
 		Play("drag Packet23 PPacket23");
