@@ -180,11 +180,11 @@ public class Factory2Obj : MonoBehaviour
 		// c starts at -1, so the call from Start shows Drag[0]; every later call moves one step
 		// on, and Drag must hold an entry for each Adding call or the index runs past the end.
 		this.c++;
-		// The hint arrow shows only for the second step and is hidden two seconds later by Func.
+		// The hint arrow shows only for the second step and is hidden two seconds later by HideArrow.
 		if (this.c == 1)
 		{
 			this.Arrow.SetActive(true);
-			base.Invoke("Func", 2f);
+			base.Invoke("HideArrow", 2f);
 		}
 		this.Drag[this.c].SetActive(true);
 		// Step 0 comes from Start, so it gets particles but no task-complete sound.
@@ -196,7 +196,7 @@ public class Factory2Obj : MonoBehaviour
 		this.Drag[this.c].AddComponent<selectEffect>();
 	}
 
-	private void Func()
+	private void HideArrow()
 	{
 		this.Arrow.SetActive(false);
 	}

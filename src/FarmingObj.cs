@@ -202,13 +202,13 @@ public class FarmingObj : MonoBehaviour {
 		// Shared by all the tool steps; starting a second one before the first ends would redirect
 		// the earlier coroutine to the new object.
 		obj1=obj;
-		StartCoroutine(seddBag_Wait());
+		StartCoroutine(SeedBagWork_Wait());
 	}
 	/// <summary>
 	/// Tips the bag to pour seeds over the first plot, moves it to the second plot and pours again,
 	/// then sends it to x 5.95, y 0.87.
 	/// </summary>
-	IEnumerator seddBag_Wait()
+	IEnumerator SeedBagWork_Wait()
 	{
 		yield return new WaitForSeconds(0.3f);	
 		iTween.RotateTo(obj1,iTween.Hash("z",84.44f,"speed",105f,"easetype",iTween.EaseType.linear));

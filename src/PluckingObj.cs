@@ -33,7 +33,7 @@ public class PluckingObj : MonoBehaviour
             iTween.ScaleTo(obj, iTween.Hash("x", 1f, "y", 1f, "speed", .5f, "easetype", iTween.EaseType.linear));
         }
 
-        StartCoroutine(Ok());
+        StartCoroutine(EnableCocos());
 
     }
 
@@ -41,7 +41,7 @@ public class PluckingObj : MonoBehaviour
     /// Buttons stay off for 2.4s while the fruit scale in; the hint text shows, then leaves again
     /// 3s later.
     /// </summary>
-    IEnumerator Ok()
+    IEnumerator EnableCocos()
     {
         yield return new WaitForSeconds(2.4f);
         iTween.MoveTo(GameObject.Find("CocoText"), iTween.Hash("y", -2.8748f, "time", 1f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.spring));
