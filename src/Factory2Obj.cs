@@ -94,8 +94,7 @@ public class Factory2Obj : MonoBehaviour
 	/// </summary>
 	private IEnumerator Electri()
 	{
-		float yyy = UnityEngine.Random.Range(2f, 4f);
-		yield return new WaitForSeconds(yyy);
+		yield return new WaitForSeconds(UnityEngine.Random.Range(2f, 4f));
 		GameObject.Find("Electricity").transform.GetChild(0).gameObject.SetActive(true);
 		GameObject.Find("LightSound").GetComponent<AudioSource>().Play();
 		yield return new WaitForSeconds(2f);

@@ -27,9 +27,7 @@ public class FactoryObj : MonoBehaviour
     }
     IEnumerator Electri()
     {
-        float a = UnityEngine.Random.Range(2f, 4f);
-   
-            yield return new WaitForSeconds(a);
+        yield return new WaitForSeconds(UnityEngine.Random.Range(2f, 4f));
         GameObject.Find("Electricity").transform.GetChild(0).gameObject.SetActive(true);
         GameObject.Find("LightSound").GetComponent<AudioSource>().Play();
         yield return new WaitForSeconds(2);

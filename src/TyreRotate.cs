@@ -11,6 +11,6 @@ public class TyreRotate : MonoBehaviour {
 	void Update () {
 	
 	// Turns clockwise around z by 25 degrees per second whatever the frame rate.
-	transform.Rotate(0,00,-Time.deltaTime*25);
+	transform.Rotate(0,0,-Time.deltaTime*25);
 	}
 }
