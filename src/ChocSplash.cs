@@ -13,8 +13,7 @@ public class ChocSplash : MonoBehaviour {
 		GameObject.Find("RubSound").GetComponent<AudioSource>().Play();
 	}
 	void OnMouseDrag(){
-		Vector2 A = new Vector3(Input.mousePosition.x,Input.mousePosition.y);
-		Vector2 B = Camera.main.ScreenToWorldPoint(A);
+		Vector2 B = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x,Input.mousePosition.y));
 		if(CPos!=B){
 		CPos=B;
 			// Fades only on frames where the pointer has moved. At 0.25 per second of moving drag,

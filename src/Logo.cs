@@ -35,7 +35,7 @@ public class Logo : MonoBehaviour {
         GameObject.Find("HatAnim").GetComponent<tk2dSpriteAnimator>().AnimationCompleted = LoadNextObject;
     }
 
-    void LoadNextObject(tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
+    void LoadNextObject(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
     {
         iTween.MoveTo(GameObject.Find("MainMenu"), iTween.Hash("position", new Vector3(0, 0, 0), "easeType", iTween.EaseType.linear, "time", 1.0f, "oncomplete", "StartMenu", "oncompletetarget", gameObject));
 
